@@ -4,9 +4,6 @@ namespace BasicVS2010 {
     using System.ServiceModel.DomainServices.Client;
     using System.ServiceModel.DomainServices.Client.ApplicationServices;
     using System.Windows;
-    using System.Windows.Controls;
-    using System.Windows.Ink;
-    using System.Windows.Media.Animation;
 
 
     // Contains application-specific WCF RIA services and factory methods.
