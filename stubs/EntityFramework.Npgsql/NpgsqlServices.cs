@@ -1,0 +1,73 @@
+// Stand-in for an Entity Framework 6 provider for PostgreSQL: the provider's services, registered in
+// config under the invariant name Npgsql, and its manifest. Commands run on Npgsql.
+namespace EntityFramework.Npgsql {
+    using System;
+    using System.Data.Common;
+    using System.Data.Entity.Core.Common;
+    using System.Data.Entity.Core.Common.CommandTrees;
+    using System.Data.Entity.Core.Metadata.Edm;
+    using System.Xml;
+    using global::Npgsql;
+
+    public sealed class NpgsqlServices : DbProviderServices {
+
+        public static readonly NpgsqlServices Instance = new NpgsqlServices();
+
+        private NpgsqlServices() {
+        }
+
+        protected override string GetDbProviderManifestToken(DbConnection connection) {
+            return NpgsqlProviderManifest.Token;
+        }
+
+        protected override DbProviderManifest GetDbProviderManifest(string manifestToken) {
+            return new NpgsqlProviderManifest();
+        }
+
+        protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree) {
+            NpgsqlCommand command = new NpgsqlCommand();
+            command.CommandText = new NpgsqlSqlGenerator(command).Generate(commandTree);
+            return this.CreateCommandDefinition(command);
+        }
+    }
+
+    internal sealed class NpgsqlProviderManifest : DbXmlEnabledProviderManifest {
+
+        public const string Token = "PostgreSQL";
+
+        public NpgsqlProviderManifest()
+            : base(XmlReader.Create(typeof(NpgsqlProviderManifest).Assembly.GetManifestResourceStream("NpgsqlProviderManifest.xml"))) {
+        }
+
+        protected override XmlReader GetDbInformation(string informationType) {
+            throw new NotSupportedException(informationType);
+        }
+
+        public override TypeUsage GetEdmType(TypeUsage storeType) {
+            PrimitiveType edmType = PrimitiveType.GetEdmPrimitiveType(((PrimitiveType)storeType.EdmType).PrimitiveTypeKind);
+            Facet maxLength;
+            if (edmType.PrimitiveTypeKind != PrimitiveTypeKind.String) {
+                return TypeUsage.CreateDefaultTypeUsage(edmType);
+            }
+            return storeType.Facets.TryGetValue("MaxLength", false, out maxLength) && maxLength.Value is int
+                ? TypeUsage.CreateStringTypeUsage(edmType, true, false, (int)maxLength.Value)
+                : TypeUsage.CreateStringTypeUsage(edmType, true, false);
+        }
+
+        public override TypeUsage GetStoreType(TypeUsage edmType) {
+            string storeTypeName;
+            switch (((PrimitiveType)edmType.EdmType).PrimitiveTypeKind) {
+                case PrimitiveTypeKind.Int32: storeTypeName = "int4"; break;
+                case PrimitiveTypeKind.Boolean: storeTypeName = "bool"; break;
+                case PrimitiveTypeKind.DateTime: storeTypeName = "timestamp"; break;
+                case PrimitiveTypeKind.String: storeTypeName = "varchar"; break;
+                default: throw new NotSupportedException(edmType.EdmType.Name);
+            }
+            PrimitiveType storeType = this.StoreTypeNameToStorePrimitiveType[storeTypeName];
+            Facet maxLength;
+            return storeTypeName == "varchar" && edmType.Facets.TryGetValue("MaxLength", false, out maxLength) && maxLength.Value is int
+                ? TypeUsage.CreateStringTypeUsage(storeType, true, false, (int)maxLength.Value)
+                : TypeUsage.CreateDefaultTypeUsage(storeType);
+        }
+    }
+}
