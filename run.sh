@@ -1,0 +1,57 @@
+#!/usr/bin/env bash
+# bash run.sh test              installs what is missing, sets up the database, builds, runs all tests
+# bash run.sh start             sets up the database, builds, starts the back end (until Ctrl+C)
+# bash run.sh example N [ID CITY]   runs the client example against the running back end
+set -euo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
+
+install() {
+    local need=""
+    for package in mono-complete postgresql; do
+        dpkg -s "$package" >/dev/null 2>&1 || need="$need $package"
+    done
+    if [ -n "$need" ]; then
+        apt-get update -q
+        DEBIAN_FRONTEND=noninteractive apt-get install -y -q $need
+    fi
+}
+
+# The PostgreSQL cluster, role and database that the configs name; running it again does no harm.
+database() {
+    local version
+    version=$(ls /usr/lib/postgresql | sort -n | tail -n 1)
+    pg_lsclusters -h | grep -q "^$version main" || pg_createcluster "$version" main
+    pg_lsclusters -h | grep -q "^$version main .* online" || pg_ctlcluster "$version" main start
+    local sql="runuser -u postgres -- psql -v ON_ERROR_STOP=1 -tAq"
+    [ "$($sql -c "SELECT 1 FROM pg_roles WHERE rolname = 'slbestpractices'")" = 1 ] ||
+        $sql -c "CREATE ROLE slbestpractices LOGIN PASSWORD 'slbestpractices'"
+    [ "$($sql -c "SELECT 1 FROM pg_database WHERE datname = 'sampledatabase'")" = 1 ] ||
+        $sql -c "CREATE DATABASE sampledatabase OWNER slbestpractices"
+    PGPASSWORD=slbestpractices psql -h 127.0.0.1 -U slbestpractices -d sampledatabase -v ON_ERROR_STOP=1 -q \
+        -f 003_SLBestPracticesWeb/src/SampleDatabase.sql
+}
+
+case "${1:-}" in
+    test)
+        install
+        database
+        dotnet build SLBestPractices.slnx
+        dotnet test tests/SLBestPractices.Tests/SLBestPractices.Tests.csproj --no-build
+        ;;
+    start)
+        install
+        database
+        dotnet build 005_SLBestPracticesWeb/src/SLBestPractices.Web.csproj
+        exec mono 005_SLBestPracticesWeb/src/bin/Debug/net48/SLBestPractices.Web.exe
+        ;;
+    example)
+        shift
+        dotnet build example/Example.csproj >/dev/null
+        exec mono example/bin/Debug/net48/Example.exe "$@"
+        ;;
+    *)
+        sed -n '2,4p' "$0"
+        exit 2
+        ;;
+esac
