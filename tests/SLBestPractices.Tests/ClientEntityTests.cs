@@ -21,15 +21,6 @@ public class ClientEntityTests {
     }
 
     [Fact]
-    public void KeyTakesOnlyItsFirstValue() {
-        Customer customer = new Customer();
-        customer.id = 7;
-
-        Assert.Throws<InvalidOperationException>(() => customer.id = 8);
-        Assert.Equal(7, customer.id);
-    }
-
-    [Fact]
     public void EqualValueChangesNothing() {
         Customer customer = new Customer() { CustomerCity = "London" };
         List<string> changed = new List<string>();

@@ -44,6 +44,8 @@ public class DataServiceTests {
         Assert.Equal(row.CustomerName, customer.CustomerName);
         Assert.Equal("Porto", customer.CustomerCity);
         Assert.Equal(row.JoinedDate, customer.JoinedDate);
+        Assert.Throws<InvalidOperationException>(() => customer.id = row.id + 1);
+        Assert.Equal(row.id, customer.id);
         Item loaded = context.Items.Single(item => item.id == itemId);
         Assert.Equal("A reading lamp", loaded.ItemDescription);
         Assert.Equal("Green", loaded.ItemColor);
