@@ -17,7 +17,7 @@ install() {
     fi
 }
 
-# The PostgreSQL cluster, role and database that the configs name; running it again does no harm.
+# The PostgreSQL cluster, role and databases that the configs name (the tests have their own); running it again does no harm.
 database() {
     local version
     version=$(ls /usr/lib/postgresql | sort -n | tail -n 1)
@@ -26,10 +26,12 @@ database() {
     local sql="runuser -u postgres -- psql -v ON_ERROR_STOP=1 -tAq"
     [ "$($sql -c "SELECT 1 FROM pg_roles WHERE rolname = 'slbestpractices'")" = 1 ] ||
         $sql -c "CREATE ROLE slbestpractices LOGIN PASSWORD 'slbestpractices'"
-    [ "$($sql -c "SELECT 1 FROM pg_database WHERE datname = 'sampledatabase'")" = 1 ] ||
-        $sql -c "CREATE DATABASE sampledatabase OWNER slbestpractices"
-    PGPASSWORD=slbestpractices psql -h 127.0.0.1 -U slbestpractices -d sampledatabase -v ON_ERROR_STOP=1 -q \
-        -f 003_SLBestPracticesWeb/src/SampleDatabase.sql
+    for name in sampledatabase sampledatabase_tests; do
+        [ "$($sql -c "SELECT 1 FROM pg_database WHERE datname = '$name'")" = 1 ] ||
+            $sql -c "CREATE DATABASE $name OWNER slbestpractices"
+        PGPASSWORD=slbestpractices psql -h 127.0.0.1 -U slbestpractices -d "$name" -v ON_ERROR_STOP=1 -q \
+            -f 003_SLBestPracticesWeb/src/SampleDatabase.sql
+    done
 }
 
 case "${1:-}" in
