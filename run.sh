@@ -4,7 +4,7 @@
 # bash run.sh example N [ID CITY]   runs the client example against the running back end
 set -euo pipefail
 cd "$(dirname "$0")"
-export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
+export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
 install() {
     local need=""
@@ -49,7 +49,7 @@ case "${1:-}" in
         ;;
     example)
         shift
-        dotnet build example/Example.csproj >/dev/null
+        build=$(dotnet build example/Example.csproj 2>&1) || { echo "$build"; exit 1; }
         exec mono example/bin/Debug/net48/Example.exe "$@"
         ;;
     *)

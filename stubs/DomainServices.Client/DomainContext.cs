@@ -54,7 +54,7 @@ namespace System.ServiceModel.DomainServices.Client {
         }
 
         public LoadOperation<TEntity> Load<TEntity>(EntityQuery<TEntity> query, Action<LoadOperation<TEntity>> callback, object userState) where TEntity : Entity {
-            LoadOperation<TEntity> operation = new LoadOperation<TEntity>(userState);
+            LoadOperation<TEntity> operation = new LoadOperation<TEntity>();
             EntitySet<TEntity> entitySet = this.EntityContainer.GetEntitySet<TEntity>();
             Run(() => this.domainClient.Query(query), (results, error) => {
                 if (error == null) {
@@ -72,7 +72,7 @@ namespace System.ServiceModel.DomainServices.Client {
 
         // Sends every entity changed since it was loaded as an update with its original values.
         public SubmitOperation SubmitChanges(Action<SubmitOperation> callback, object userState) {
-            SubmitOperation operation = new SubmitOperation(userState);
+            SubmitOperation operation = new SubmitOperation();
             List<Entity> changed = this.EntityContainer.EntitySets.SelectMany(set => set.Entities).Where(entity => entity.Original != null).ToList();
             List<ChangeSetEntry> changeSet = changed.Select((entity, id) => new ChangeSetEntry(id, entity, entity.Original, EntityOperationType.Update)).ToList();
             Run(() => this.domainClient.Submit(changeSet), (results, error) => {
@@ -129,12 +129,6 @@ namespace System.ServiceModel.DomainServices.Client {
 
     public abstract class OperationBase {
 
-        internal OperationBase(object userState) {
-            this.UserState = userState;
-        }
-
-        public object UserState { get; private set; }
-
         public bool IsComplete { get; private set; }
 
         public Exception Error { get; private set; }
@@ -147,13 +141,13 @@ namespace System.ServiceModel.DomainServices.Client {
 
     public sealed class LoadOperation<TEntity> : OperationBase where TEntity : Entity {
 
-        internal LoadOperation(object userState) : base(userState) {
+        internal LoadOperation() {
         }
     }
 
     public sealed class SubmitOperation : OperationBase {
 
-        internal SubmitOperation(object userState) : base(userState) {
+        internal SubmitOperation() {
         }
     }
 }
