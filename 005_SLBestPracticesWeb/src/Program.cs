@@ -18,7 +18,8 @@ namespace SLBestPractices.Web {
 		}
 
 		// Opens both services; disposing what it returns closes them. The model is loaded and a
-		// connection opened first, so a missing database shows at once.
+		// connection opened first, so a missing database shows at once, and before WCF: under the
+		// test host on Mono, Entity Framework first loaded after WCF misses the connection string.
 		public static IDisposable[] Start(Uri baseAddress) {
 			using (SampleDatabaseEntities context = new SampleDatabaseEntities()) {
 				context.Connection.Open();

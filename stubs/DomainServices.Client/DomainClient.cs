@@ -87,7 +87,6 @@ namespace System.ServiceModel.DomainServices.Client {
     }
 
     public enum EntityOperationType {
-        None,
         Insert,
         Update,
         Delete

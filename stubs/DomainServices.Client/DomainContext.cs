@@ -56,17 +56,11 @@ namespace System.ServiceModel.DomainServices.Client {
         public LoadOperation<TEntity> Load<TEntity>(EntityQuery<TEntity> query, Action<LoadOperation<TEntity>> callback, object userState) where TEntity : Entity {
             LoadOperation<TEntity> operation = new LoadOperation<TEntity>();
             EntitySet<TEntity> entitySet = this.EntityContainer.GetEntitySet<TEntity>();
-            Run(() => this.domainClient.Query(query), (results, error) => {
-                if (error == null) {
-                    foreach (Entity entity in results) {
-                        entitySet.Merge(entity);
-                    }
+            Run(() => this.domainClient.Query(query), results => {
+                foreach (Entity entity in results) {
+                    entitySet.Merge(entity);
                 }
-                operation.Complete(error);
-                if (callback != null) {
-                    callback(operation);
-                }
-            });
+            }, operation, callback);
             return operation;
         }
 
@@ -75,19 +69,13 @@ namespace System.ServiceModel.DomainServices.Client {
             SubmitOperation operation = new SubmitOperation();
             List<Entity> changed = this.EntityContainer.EntitySets.SelectMany(set => set.Entities).Where(entity => entity.Original != null).ToList();
             List<ChangeSetEntry> changeSet = changed.Select((entity, id) => new ChangeSetEntry(id, entity, entity.Original, EntityOperationType.Update)).ToList();
-            Run(() => this.domainClient.Submit(changeSet), (results, error) => {
-                if (error == null) {
-                    changed.ForEach(entity => entity.Original = null);
-                }
-                operation.Complete(error);
-                if (callback != null) {
-                    callback(operation);
-                }
-            });
+            Run(() => this.domainClient.Submit(changeSet), results => changed.ForEach(entity => entity.Original = null), operation, callback);
             return operation;
         }
 
-        private static void Run<TResult>(Func<TResult> work, Action<TResult, Exception> done) {
+        // Does the work on the thread pool; back on the caller's context, applies a success, then
+        // completes the operation and calls back.
+        private static void Run<TResult, TOperation>(Func<TResult> work, Action<TResult> succeeded, TOperation operation, Action<TOperation> callback) where TOperation : OperationBase {
             SynchronizationContext caller = SynchronizationContext.Current;
             ThreadPool.QueueUserWorkItem(state => {
                 TResult result = default(TResult);
@@ -97,10 +85,19 @@ namespace System.ServiceModel.DomainServices.Client {
                 } catch (Exception e) {
                     error = e;
                 }
+                SendOrPostCallback done = posted => {
+                    if (error == null) {
+                        succeeded(result);
+                    }
+                    operation.Complete(error);
+                    if (callback != null) {
+                        callback(operation);
+                    }
+                };
                 if (caller == null) {
-                    done(result, error);
+                    done(null);
                 } else {
-                    caller.Post(posted => done(result, error), null);
+                    caller.Post(done, null);
                 }
             });
         }

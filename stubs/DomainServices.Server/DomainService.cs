@@ -70,7 +70,6 @@ namespace System.ServiceModel.DomainServices.Server {
     }
 
     public enum DomainOperation {
-        None,
         Insert,
         Update,
         Delete

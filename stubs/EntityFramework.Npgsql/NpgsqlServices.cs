@@ -45,13 +45,7 @@ namespace EntityFramework.Npgsql {
 
         public override TypeUsage GetEdmType(TypeUsage storeType) {
             PrimitiveType edmType = PrimitiveType.GetEdmPrimitiveType(((PrimitiveType)storeType.EdmType).PrimitiveTypeKind);
-            Facet maxLength;
-            if (edmType.PrimitiveTypeKind != PrimitiveTypeKind.String) {
-                return TypeUsage.CreateDefaultTypeUsage(edmType);
-            }
-            return storeType.Facets.TryGetValue("MaxLength", false, out maxLength) && maxLength.Value is int
-                ? TypeUsage.CreateStringTypeUsage(edmType, true, false, (int)maxLength.Value)
-                : TypeUsage.CreateStringTypeUsage(edmType, true, false);
+            return edmType.PrimitiveTypeKind == PrimitiveTypeKind.String ? StringType(edmType, storeType) : TypeUsage.CreateDefaultTypeUsage(edmType);
         }
 
         public override TypeUsage GetStoreType(TypeUsage edmType) {
@@ -64,10 +58,15 @@ namespace EntityFramework.Npgsql {
                 default: throw new NotSupportedException(edmType.EdmType.Name);
             }
             PrimitiveType storeType = this.StoreTypeNameToStorePrimitiveType[storeTypeName];
+            return storeTypeName == "varchar" ? StringType(storeType, edmType) : TypeUsage.CreateDefaultTypeUsage(storeType);
+        }
+
+        // A Unicode, variable-length string of the given type, with the maximum length of source.
+        private static TypeUsage StringType(PrimitiveType type, TypeUsage source) {
             Facet maxLength;
-            return storeTypeName == "varchar" && edmType.Facets.TryGetValue("MaxLength", false, out maxLength) && maxLength.Value is int
-                ? TypeUsage.CreateStringTypeUsage(storeType, true, false, (int)maxLength.Value)
-                : TypeUsage.CreateDefaultTypeUsage(storeType);
+            return source.Facets.TryGetValue("MaxLength", false, out maxLength) && maxLength.Value is int
+                ? TypeUsage.CreateStringTypeUsage(type, true, false, (int)maxLength.Value)
+                : TypeUsage.CreateStringTypeUsage(type, true, false);
         }
     }
 }
