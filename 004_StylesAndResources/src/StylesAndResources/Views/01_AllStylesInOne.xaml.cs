@@ -35,7 +35,11 @@ namespace StylesAndResources.Views
         {
             context.SubmitChanges(s =>
                 {
-                    if (s.IsComplete)
+                    if (s.Error != null)
+                    {
+                        MessageBox.Show(s.Error.Message);
+                    }
+                    else if (s.IsComplete)
                     {
                         MessageBox.Show("Success!!!!!!!!!!!");
                     }
