@@ -38,6 +38,7 @@ namespace StylesAndResources.Views
                 if (s.Error != null)
                 {
                     MessageBox.Show(s.Error.Message);
+                    s.MarkErrorAsHandled();
                 }
                 else if (s.IsComplete)
                 {
