@@ -30,7 +30,7 @@ database() {
         [ "$($sql -c "SELECT 1 FROM pg_database WHERE datname = '$name'")" = 1 ] ||
             $sql -c "CREATE DATABASE $name OWNER slbestpractices"
         PGPASSWORD=slbestpractices psql -h 127.0.0.1 -U slbestpractices -d "$name" -v ON_ERROR_STOP=1 -q \
-            -f 003_SLBestPracticesWeb/src/SampleDatabase.sql
+            -f SLBestPractices.Web/SampleDatabase.sql
     done
 }
 
@@ -44,8 +44,8 @@ case "${1:-}" in
     start)
         install
         database
-        dotnet build 005_SLBestPracticesWeb/src/SLBestPractices.Web.csproj
-        exec mono 005_SLBestPracticesWeb/src/bin/Debug/net48/SLBestPractices.Web.exe
+        dotnet build SLBestPractices.Web/SLBestPractices.Web.csproj
+        exec mono SLBestPractices.Web/bin/Debug/net48/SLBestPractices.Web.exe
         ;;
     example)
         shift
