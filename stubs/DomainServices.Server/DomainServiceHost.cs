@@ -57,7 +57,7 @@ namespace System.ServiceModel.DomainServices.Hosting {
                             : this.Query(service, operationName);
                     }
                 } catch (Exception e) {
-                    context.Response.StatusCode = 500;
+                    context.Response.StatusCode = (int)HttpStatusCode.InternalServerError;
                     reply = DomainServiceWire.WriteFault(e);
                 }
                 byte[] body = Encoding.UTF8.GetBytes(reply.ToString());
